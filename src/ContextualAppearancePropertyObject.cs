@@ -215,6 +215,21 @@ namespace Infragistics.Win.AppStyling.Runtime
     /// </summary>
     public delegate void StyleLibrarySavedEventHandler(object sender, StyleLibrarySavedEventArgs e);
 
+    /// <summary>
+    /// Arguments received when the color of a color drop-down was set
+    /// </summary>
+    internal delegate void ColorChangedEventHandler(object sender, ColorSelectionCommittedEventArgs e);
+
+    /// <summary>
+    /// Arguments received when a color was chosen in the color selector
+    /// </summary>
+    internal delegate void ColorSelectionCommittedEventHandler(object sender, ColorSelectionCommittedEventArgs e);
+
+    /// <summary>
+    /// Arguments received when the color selector was closed without a choice
+    /// </summary>
+    internal delegate void ColorSelectionCancelledEventHandler(object sender, ColorSelectionCancelledEventArgs e);
+
     #endregion
 
 	/// <summary>

@@ -388,6 +388,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 				return;
 
 			this.AppStylistSupport.CopyResource( this.SelectedResource );
+			this.RefreshResources( true );
 		}
 
 		/// <summary>
@@ -780,6 +781,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 				case "Import":
 
 					this.AppStylistSupport.ImportResources();
+					this.RefreshResources( true );
 					break;
 
 				case "Export":

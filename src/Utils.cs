@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.UltraWinEditors;
 using Infragistics.Shared;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.AppStyling.Definitions;
@@ -104,5 +106,43 @@ namespace Infragistics.Win.AppStyling.Runtime
 		/// </summary>
 		/// <param name="fileName">The name of the file being loaded</param>
 		public StyleLibraryOpenedEventArgs(string fileName) : base(fileName) { }
+	}
+
+	/// <summary>
+	/// Drawing and filling helpers shared by the editor's controls.
+	/// </summary>
+	internal static class Utils
+	{
+		/// <summary>
+		/// Fills the element's rectangle with the color and outlines it.
+		/// </summary>
+		internal static void DrawColorBox(UIElementDrawParams drawParams, Color color)
+		{
+			Rectangle rect = drawParams.Element.Rect;
+			rect.Width -= 1;
+			rect.Height -= 1;
+
+			using (SolidBrush brush = new SolidBrush(color))
+				drawParams.Graphics.FillRectangle(brush, rect);
+			drawParams.Graphics.DrawRectangle(SystemPens.ControlDarkDark, rect);
+		}
+
+		/// <summary>
+		/// The plain ARGB color that a system or named color stands for now.
+		/// </summary>
+		internal static Color GetActualColor(Color color)
+		{
+			return Color.FromArgb(color.ToArgb());
+		}
+
+		/// <summary>
+		/// Adds one item per value of the enum's type: the value as data value, its name as text.
+		/// </summary>
+		internal static void FillComboFromEnum(UltraComboEditor combo, Enum value)
+		{
+			Type enumType = value.GetType();
+			foreach (string name in Enum.GetNames(enumType))
+				combo.Items.Add(Enum.Parse(enumType, name), name);
+		}
 	}
 }
