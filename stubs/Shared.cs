@@ -28,6 +28,34 @@ namespace Infragistics.Shared
 		public DefaultableBoolean UseFlatMode { get; set; }
 
 		/// <summary>
+		/// The height of a row in the stand-ins that show their items as rows.
+		/// </summary>
+		protected int RowHeight
+		{
+			get { return this.Font.Height + 4; }
+		}
+
+		protected Rectangle RowBounds(int index)
+		{
+			return new Rectangle(0, index * this.RowHeight + this.AutoScrollPosition.Y, this.ClientSize.Width, this.RowHeight);
+		}
+
+		/// <summary>
+		/// The index of the row at that client y, -1 above the rows; it may be past the last row.
+		/// </summary>
+		protected int RowAt(int y)
+		{
+			return y < 0 ? -1 : (y - this.AutoScrollPosition.Y) / this.RowHeight;
+		}
+
+		protected void ScrollRowIntoView(int index)
+		{
+			int top = index * this.RowHeight;
+			if (top < -this.AutoScrollPosition.Y || top + this.RowHeight > this.ClientSize.Height - this.AutoScrollPosition.Y)
+				this.AutoScrollPosition = new Point(0, top);
+		}
+
+		/// <summary>
 		/// Draws one element. A before phase that returns true replaces the element's own drawing;
 		/// the after phase runs once the element has drawn.
 		/// </summary>

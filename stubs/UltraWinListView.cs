@@ -53,19 +53,13 @@ namespace Infragistics.Win.UltraWinListView
 			set
 			{
 				this.activeItem = value;
-				int top = this.Items.IndexOf(value) * this.RowHeight;
-				if (value != null && (top < -this.AutoScrollPosition.Y || top + this.RowHeight > this.ClientSize.Height - this.AutoScrollPosition.Y))
-					this.AutoScrollPosition = new Point(0, top);
+				if (value != null)
+					this.ScrollRowIntoView(this.Items.IndexOf(value));
 				this.Invalidate();
 			}
 		}
 
 		public event ItemClickEventHandler ItemClick;
-
-		private int RowHeight
-		{
-			get { return this.Font.Height + 4; }
-		}
 
 		protected override void OnLayout(LayoutEventArgs e)
 		{
@@ -76,8 +70,8 @@ namespace Infragistics.Win.UltraWinListView
 		protected override void OnMouseClick(MouseEventArgs e)
 		{
 			base.OnMouseClick(e);
-			int index = (e.Y - this.AutoScrollPosition.Y) / this.RowHeight;
-			if (e.Y < 0 || index >= this.Items.Count)
+			int index = this.RowAt(e.Y);
+			if (index < 0 || index >= this.Items.Count)
 				return;
 
 			this.ActiveItem = this.Items[index];
@@ -91,7 +85,7 @@ namespace Infragistics.Win.UltraWinListView
 			for (int i = 0; i < this.Items.Count; i++)
 			{
 				UltraListViewItem item = this.Items[i];
-				Rectangle row = new Rectangle(0, i * this.RowHeight + this.AutoScrollPosition.Y, this.ClientSize.Width, this.RowHeight);
+				Rectangle row = this.RowBounds(i);
 				if (!row.IntersectsWith(e.ClipRectangle))
 					continue;
 

@@ -249,8 +249,8 @@ namespace Infragistics.Win.UltraWinTree
 
 		public UltraTreeNode GetNodeFromPoint(int x, int y)
 		{
-			int index = (y - this.AutoScrollPosition.Y) / this.RowHeight;
-			return y >= 0 && index < this.Nodes.Count ? this.Nodes.Items[index] : null;
+			int index = this.RowAt(y);
+			return index >= 0 && index < this.Nodes.Count ? this.Nodes.Items[index] : null;
 		}
 
 		public bool PerformAction(UltraTreeAction action, bool control, bool shift)
@@ -273,16 +273,6 @@ namespace Infragistics.Win.UltraWinTree
 			foreach (UltraTreeNode node in nodes)
 				this.Nodes.Remove(node);
 			return true;
-		}
-
-		private int RowHeight
-		{
-			get { return this.Font.Height + 4; }
-		}
-
-		private Rectangle RowBounds(int index)
-		{
-			return new Rectangle(0, index * this.RowHeight + this.AutoScrollPosition.Y, this.ClientSize.Width, this.RowHeight);
 		}
 
 		internal void Select(UltraTreeNode node)
@@ -320,9 +310,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal void BringIntoView(UltraTreeNode node)
 		{
-			int top = this.Nodes.Items.IndexOf(node) * this.RowHeight;
-			if (top < -this.AutoScrollPosition.Y || top + this.RowHeight > this.ClientSize.Height - this.AutoScrollPosition.Y)
-				this.AutoScrollPosition = new Point(0, top);
+			this.ScrollRowIntoView(this.Nodes.Items.IndexOf(node));
 		}
 
 		/// <summary>
