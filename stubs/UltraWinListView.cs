@@ -61,10 +61,16 @@ namespace Infragistics.Win.UltraWinListView
 
 		public event ItemClickEventHandler ItemClick;
 
+		/// <summary>
+		/// Each layout, such as the ones a popup does while it opens, may move the scroll
+		/// position, so the active item is brought back into view.
+		/// </summary>
 		protected override void OnLayout(LayoutEventArgs e)
 		{
 			this.AutoScrollMinSize = new Size(0, this.Items.Count * this.RowHeight);
 			base.OnLayout(e);
+			if (this.activeItem != null)
+				this.ScrollRowIntoView(this.Items.IndexOf(this.activeItem));
 		}
 
 		protected override void OnMouseClick(MouseEventArgs e)

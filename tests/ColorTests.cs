@@ -102,11 +102,11 @@ namespace Tests
 		public void TwoDropDownsShareTheSelectorAndOnlyTheOpenerChanges()
 		{
 			TabbedColorSelectorDropDown other = new TabbedColorSelectorDropDown();
-			other.Color = Color.Navy;
+			other.Color = SystemColors.Window;
 			other.Location = new Point(0, 100);
 			this.form.Controls.Add(other);
 			TabbedColorSelector selector = Open(other);
-			Assert.Equal(Color.Navy, selector.Color);
+			Assert.Equal(SystemColors.Window, selector.Color);
 			ClickFirstWebColor(selector);
 			Assert.Equal(Color.Transparent, other.Color);
 			Assert.Equal(SystemColors.Control, this.dropDown.Color);
