@@ -22,7 +22,7 @@ namespace Example
 				library.Resources.Add(new ResourceSettings(name));
 
 			AppStylistSupport support = new AppStylistSupport(library);
-			support.HelpFileName = "AppStylist.chm";
+			support.HelpFileName = "StyleLibraryEditor.chm";
 			StyleSetSettings styleSet = new StyleSetSettings();
 			RoleNode role = new RoleNode("Button", SupportedRoleProperties.BorderStyle | SupportedRoleProperties.ButtonStyle);
 
@@ -64,7 +64,6 @@ namespace Example
 			colorDropDown.ColorChanged += delegate
 			{
 				appearance.BackColor = colorDropDown.Color;
-			appearance.BorderColor = SystemColors.ControlDark;
 				preview.Refresh();
 			};
 
