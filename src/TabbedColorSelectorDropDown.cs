@@ -211,7 +211,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		protected bool ShouldSerializeColor
 		{
-			get { return this.color == System.Drawing.SystemColors.Control; }
+			get { return this.color != System.Drawing.SystemColors.Control; }
 		}
 
 		/// <summary>
