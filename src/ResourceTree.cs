@@ -98,7 +98,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 			Infragistics.Win.UltraWinToolbars.ButtonTool ResourceMenu_Rename = new Infragistics.Win.UltraWinToolbars.ButtonTool("Rename");
 			Infragistics.Win.UltraWinToolbars.ButtonTool ResourceMenu_CreateCopy = new Infragistics.Win.UltraWinToolbars.ButtonTool("Create Copy");
 			Infragistics.Win.UltraWinToolbars.ButtonTool ImportResource = new Infragistics.Win.UltraWinToolbars.ButtonTool("Import");
-			Infragistics.Win.Appearance appearance1X = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.ButtonTool ExportResource = new Infragistics.Win.UltraWinToolbars.ButtonTool("Export");
 			Infragistics.Win.Appearance appearance20 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance22 = new Infragistics.Win.Appearance();
@@ -201,8 +201,8 @@ namespace Infragistics.Win.AppStyling.Runtime
 																							ResourceMenu_RemoveResource,
 																							ResourceMenu_Rename,
 																							ResourceMenu_CreateCopy});
-			appearance1X.Image = ((object)(resources.GetObject("appearance10.Image")));
-			ImportResource.SharedProps.AppearancesSmall.Appearance = appearance1X;
+			appearance18.Image = ((object)(resources.GetObject("appearance10.Image")));
+			ImportResource.SharedProps.AppearancesSmall.Appearance = appearance18;
 			ImportResource.SharedProps.Caption = "Import";
 			ImportResource.SharedProps.ToolTipText = "Import Resources";
 			appearance20.Image = ((object)(resources.GetObject("appearance11.Image")));
