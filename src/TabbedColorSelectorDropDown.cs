@@ -141,7 +141,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 			this.ultraDropDownButton1.DrawFilter = new UltraDropDownButtonDrawFilter(this);
 
 			// Reading SharedTabbedColorSelector creates the shared selector on first use.
-			this.ultraPopupControlContainer1.PopupControl = (Control)TabbedColorSelectorDropDown.SharedTabbedColorSelector;
+			this.ultraPopupControlContainer1.PopupControl = TabbedColorSelectorDropDown.SharedTabbedColorSelector;
 			this.ultraDropDownButton1.PopupItem = this.ultraPopupControlContainer1;
         }
 
