@@ -85,7 +85,6 @@ namespace Infragistics.Win.AppStyling.Runtime
 			this.ultraDropDownButton1.Appearance = appearance1;
 			this.ultraDropDownButton1.BackColor = System.Drawing.Color.Transparent;
 			this.ultraDropDownButton1.ButtonStyle = Infragistics.Win.UIElementButtonStyle.FlatBorderless;
-			this.ultraDropDownButton1.UseFlatMode = Infragistics.Win.DefaultableBoolean.True;
 			appearance2.ImageBackground = ((System.Drawing.Image)(resources.GetObject("appearance2.ImageBackground")));
 			appearance2.ImageBackgroundStretchMargins = new Infragistics.Win.ImageBackgroundStretchMargins(6, 3, 6, 3);
 			appearance2.ImageBackgroundStyle = Infragistics.Win.ImageBackgroundStyle.Stretched;
@@ -100,7 +99,6 @@ namespace Infragistics.Win.AppStyling.Runtime
 			this.ultraDropDownButton1.ShowOutline = false;
 			this.ultraDropDownButton1.Size = new System.Drawing.Size(40, 24);
 			this.ultraDropDownButton1.Style = Infragistics.Win.Misc.SplitButtonDisplayStyle.DropDownButtonOnly;
-			this.ultraDropDownButton1.UseOsThemes = Infragistics.Win.DefaultableBoolean.False;
 			this.ultraDropDownButton1.TabIndex = 0;
 			this.ultraDropDownButton1.UseAppStyling = false;
 			this.ultraDropDownButton1.UseFlatMode = Infragistics.Win.DefaultableBoolean.True;
