@@ -20,11 +20,11 @@ namespace Infragistics.Win.AppStyling.Runtime
         /// The selector is read each time a box is drawn, so the box always shows the selector's
         /// current Color.
         /// </summary>
-        private TabbedColorSelector colorSelectorDropDown = null;
+        private TabbedColorSelector tabbedColorSelector = null;
 
-        internal ColorPickerDrawFilter(TabbedColorSelector colorSelectorDropDown)
+        internal ColorPickerDrawFilter(TabbedColorSelector tabbedColorSelector)
         {
-            this.colorSelectorDropDown = colorSelectorDropDown;
+            this.tabbedColorSelector = tabbedColorSelector;
         }
 
 		/// <summary>
@@ -41,7 +41,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 
 		bool IUIElementDrawFilter.DrawElement(DrawPhase drawPhase, ref UIElementDrawParams drawParams)
 		{
-			Utils.DrawColorBox(drawParams, this.colorSelectorDropDown.Color);
+			Utils.DrawColorBox(drawParams, this.tabbedColorSelector.Color);
 
 			// Return true to prevent the element from drawing itself
 			return true;
