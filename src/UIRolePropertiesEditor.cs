@@ -200,7 +200,7 @@ namespace Infragistics.Win.AppStyling.Runtime
         /// Sets the selected object.
         /// </summary>
         /// <param name="styleSet">The <see cref="StyleSetSettings"/> the style belongs to</param>
-        /// <param name="roleNode">The srcRoleNode object.</param>
+        /// <param name="roleNode">The role node.</param>
         internal void SetSelectedObject(StyleSetSettings styleSet, RoleNode roleNode)
         {
             SetSelectedObject(styleSet, roleNode, false);
@@ -210,7 +210,7 @@ namespace Infragistics.Win.AppStyling.Runtime
         /// Sets the selected UIRole object.
         /// </summary>
         /// <param name="styleSet">The <see cref="StyleSetSettings"/> the style belongs to</param>
-        /// <param name="roleNode">The srcRoleNode object.</param>
+        /// <param name="roleNode">The role node.</param>
         /// <param name="forceRefresh">Whether to forceRefresh the UI</param>
         internal void SetSelectedObject(StyleSetSettings styleSet, RoleNode roleNode, bool forceRefresh)
         {
