@@ -416,9 +416,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 
 		private UltraTreeNode FindTreeNode( ResourceSettings resourceSettings )
 		{
-			TreeNodesCollection nodes = this.treResources.Nodes;
-
-			return this.FindTreeNode( resourceSettings, nodes );
+			return this.FindTreeNode( resourceSettings, this.treResources.Nodes );
 		}
 
 		/// <summary>
@@ -447,9 +445,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 
 		private UltraTreeNode FindTreeNode( string name )
 		{
-			TreeNodesCollection nodes = this.treResources.Nodes;
-
-			return this.FindTreeNode( name, nodes );
+			return this.FindTreeNode( name, this.treResources.Nodes );
 		}
 
 		/// <summary>
@@ -532,8 +528,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 				return;
 
 			// Re-populate tree.
-			ResourceSettingsCollection resourceSettingsCollection = this.ApplicationStyleLibrary.Resources;
-			foreach ( ResourceSettings resourceSettings in resourceSettingsCollection )
+			foreach ( ResourceSettings resourceSettings in this.ApplicationStyleLibrary.Resources )
 			{
 				UltraTreeNode treeNode = this.treResources.Nodes.Add( null, resourceSettings.Name );
 				treeNode.Tag = resourceSettings;
